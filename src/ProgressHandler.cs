@@ -23,6 +23,8 @@ public class ProgressHandler : MonoBehaviour {
 
 	void Start () {
 
+		// The map chosen in SceneSelection.
+		SceneName = PlayerPrefs.GetString ("SceneSelection");
 		// An empty SceneName starts no load.
 		if (SceneName.Length > 0) {
 			async = SceneManager.LoadSceneAsync (SceneName);

@@ -174,14 +174,14 @@ snake = 0;
 		TotalScore = PlayerPrefs.GetInt ("Totalscore");
 		
 		totalScoreScene.text = TotalScore.ToString ();
-		// The player's local position is written to PlayerPrefs every frame and read straight
-		// back, so a reload can put the player where they were.
-		PlayerPrefs.SetFloat("SetPosx",Penguin [0].transform.localPosition.x);
-		PlayerPrefs.SetFloat("SetPosy",Penguin [0].transform.localPosition.y);
-		PlayerPrefs.SetFloat("SetPosz",Penguin [0].transform.localPosition.z);
+		// The position saved by the last frame is read before this frame's local position is
+		// written to PlayerPrefs, so a reload can put the player where they were.
 		float posx = PlayerPrefs.GetFloat("SetPosx");
 		float posy = PlayerPrefs.GetFloat("SetPosy");
 		float posz = PlayerPrefs.GetFloat("SetPosz");
+		PlayerPrefs.SetFloat("SetPosx",Penguin [0].transform.localPosition.x);
+		PlayerPrefs.SetFloat("SetPosy",Penguin [0].transform.localPosition.y);
+		PlayerPrefs.SetFloat("SetPosz",Penguin [0].transform.localPosition.z);
 		
 		// After a restart the player is placed at tigerPos and the flag is cleared, so this runs
 		// once per restart; m = 1 stops the saved position from overriding it.

@@ -40,6 +40,18 @@ public class Hunt : Play
 	}
 
 	[Fact]
+	public void Level6NeedsTheMateWithin5()
+	{
+		Open(4, "Level=6", "StartLevel=2");
+		Assert.NotNull(Find("TigerChild"));
+		Assert.NotNull(Find("Elephant"));
+		Do("move Tiger 0 0 -24", "wait 4.1");
+		Assert.Equal(6, PlayerPrefs.GetInt("Level"));
+		Do("move Tiger 0 0 -26", "wait 4.1");
+		Assert.Equal(7, PlayerPrefs.GetInt("Level"));
+	}
+
+	[Fact]
 	public void DeathRestartsAtTheSpawnAndANewLevelKeepsThePosition()
 	{
 		Open(4);

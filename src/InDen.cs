@@ -117,7 +117,7 @@ public class InDen : MonoBehaviour {
 			for (int i = 0; i < anim.Length; i++) {
 
 				Animation anm = anim [i].GetComponent<Animation> ();
-				anm.Play ("Rest");
+				anm.Play ("butting_heads");
 			}
 			for (int i = 0; i < mateChild.Length; i++) {
 				mateChild [i].GetComponent<AIfriendC> ().enabled = true;

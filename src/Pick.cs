@@ -25,15 +25,15 @@ public static bool PickAnimal = false;
 
 
 	/// <summary>
-	/// Press and release each flip PickAnimal, so the gauge fills only while held.
+	/// Press sets PickAnimal and release clears it, so the gauge fills only while held.
 	/// </summary>
 	public void OnPointerDown(PointerEventData eventData)
 	{
-		PickAnimal = !PickAnimal;
+		PickAnimal = true;
 	}
 
 	public void OnPointerUp(PointerEventData eventData)
 	{
-		PickAnimal = !PickAnimal;
+		PickAnimal = false;
 	}
 }

@@ -43,7 +43,7 @@ public class ProgressHandler : MonoBehaviour {
 	{
 		// At 0.5 per second, an empty bar fills in about 2 seconds.
 		currentProgress.fillAmount += 0.5f * Time.deltaTime;
-		if (currentProgress.fillAmount >= 1f) {
+		if (currentProgress.fillAmount >= 1f && async != null) {
 			async.allowSceneActivation = true;
 		}
 	}

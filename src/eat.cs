@@ -17,7 +17,7 @@ public class eat : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 		if (press) {
 
 			// Fill grows 0.05 per frame while held, so it passes 0.7 after about 15 frames and
-			// signals eatgameplay.
+			// signals eatgameplay, which ends the meal and clears press.
 			im.fillAmount+=0.05f;
 			if(j==0)
 			{
@@ -27,7 +27,6 @@ public class eat : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 			if(im.fillAmount>0.7f)
 			{
 				eatgameplay.end=true;
-				press=!press;
 				im.fillAmount=0;
 				j=0;
 			}
@@ -36,14 +35,14 @@ public class eat : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 	public void OnPointerDown(PointerEventData eventData)
 	{
 		
-		// press is toggled rather than set, so each down must be followed by an up.
-		press=!press;
+		// press is set while the button is held and cleared on release.
+		press=true;
 
 	}
 	public void OnPointerUp(PointerEventData eventData)
 	{
 
-		press=!press;
+		press=false;
 		j=0;
 	}
 }

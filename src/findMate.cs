@@ -15,8 +15,8 @@ public class findMate : MonoBehaviour {
 		if (gameplay.find) {
 			anim.Play("walk");
 			transform.LookAt(Player.transform);
-			Vector3.MoveTowards(transform.position, Player.transform.position, 100);
-			// find is cleared right away, so the mate turns toward the player only once per
+			transform.position = Vector3.MoveTowards(transform.position, Player.transform.position, 100);
+			// find is cleared right away, so the mate turns and moves toward the player only once per
 			// request.
 			gameplay.find=false;
 		}

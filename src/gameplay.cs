@@ -210,7 +210,7 @@ snake = 0;
 			lvltxt.enabled = true;
 		}
 		// When a ragdoll is being eaten, the matching dead model is shown and the rest of this
-		// frame is skipped.
+		// frame is skipped. RagdolsFalse starts only in the frame that shows it.
 		if (StatusC.EatRagdol) {
 			
 			for(int i=0; i < deadAnimal.Length;i++)
@@ -218,9 +218,10 @@ snake = 0;
 				
 				
 			if(deadAnimal[i].name == StatusC.RagdolName){
+				if(!deadAnimal[i].activeSelf)
+				StartCoroutine (RagdolsFalse ());
 					deadAnimal[i].SetActive(true);
 				
-				StartCoroutine (RagdolsFalse ());
 					
 				return;
 			}

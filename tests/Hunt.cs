@@ -17,7 +17,10 @@ public class Hunt : Play
 		Assert.Null(Find("Lion"));
 		Assert.Equal(300, PlayerPrefs.GetInt("Totalscore"));
 		Assert.Equal("80%", Get<Text>("LevelText").text);
-		Do("kill Crocodile", "wait 3");
+		// The second carcass gets its own 3 s, then the kill is counted and success shows 2 s later.
+		Do("kill Crocodile", "wait 1");
+		Assert.Equal("ragdol", Find("Crocodile").tag);
+		Do("wait 4.1");
 		Assert.NotNull(Find("Success"));
 		Assert.Equal(900, PlayerPrefs.GetInt("Totalscore"));
 		Do("wait 2");
@@ -35,6 +38,7 @@ public class Hunt : Play
 		Do("move Tiger 5 0 -25");
 		Assert.True(Get<Animation>("TigerMate").IsPlaying("walk"));
 		Assert.Equal(45, Find("TigerMate").transform.localRotation.eulerAngles.y, 1);
+		Assert.Equal(Find("Tiger").transform.position, Find("TigerMate").transform.position);
 		Do("wait 6.1");
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 	}

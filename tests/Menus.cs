@@ -132,8 +132,8 @@ public class Menus : Play
 		Open(3);
 		Do("wait 3");
 		Assert.Equal(3, Application.loadedLevel);
-		// The full bar then fails on the load that never started: printed, and the frames go on.
-		Assert.Contains("NullReferenceException", Output);
+		// The full bar has no load to activate.
+		Assert.DoesNotContain("NullReferenceException", Output);
 	}
 
 	[Fact]

@@ -14,9 +14,11 @@ public class World : Play
 		Do("down EatButton", "wait 0.2");
 		Assert.InRange(Get<Image>("EatButton").fillAmount, 0.5f, 0.6f);
 		Assert.True(Get<AudioSource>("EatButton").isPlaying);
-		Do("wait 0.2", "up EatButton");
+		// The meal ends while the button is still held, once the fill passes 0.7.
+		Do("wait 0.2");
 		Assert.True(carcass.GetComponent<Rigidbody>().useGravity);
 		Assert.Equal(120, Get<StatusC>("Tiger").health);
+		Do("up EatButton");
 		Do("wait 1");
 		Assert.False(carcass);
 		Do("kill Crocodile", "move Tiger 10 0 20");
@@ -33,7 +35,10 @@ public class World : Play
 		Assert.Null(Find("EatButton"));
 		Do("down PickButton", "wait 0.2");
 		Assert.InRange(Get<Image>("PickButton").fillAmount, 0.25f, 0.4f);
-		Do("up PickButton", "wait 1");
+		// Held past 0.9 the gauge empties, and after the release it stays empty.
+		Do("wait 0.5", "up PickButton", "wait 0.1");
+		Assert.Equal(0, Get<Image>("PickButton").fillAmount);
+		Do("wait 1");
 		Assert.False(carcass);
 		Assert.True(eatgameplay.deadEnemy);
 	}
@@ -75,7 +80,7 @@ public class World : Play
 		Assert.True(Get<Animation>("TigerChild").IsPlaying("Rest"));
 		Assert.False(Get<AIfriendC>("TigerMate").enabled);
 		Do("click Den SitinDen", "click Den SitinDen");
-		Assert.True(Get<Animation>("TigerMate").IsPlaying("Rest"));
+		Assert.True(Get<Animation>("TigerMate").IsPlaying("butting_heads"));
 		Assert.True(Get<AIfriendC>("TigerMate").enabled);
 		Do("leave DenEntrance Tiger");
 		Assert.Null(Find("DenPanel"));

@@ -219,7 +219,7 @@ snake = 0;
 				
 			if(deadAnimal[i].name == StatusC.RagdolName){
 				if(!deadAnimal[i].activeSelf)
-				StartCoroutine (RagdolsFalse ());
+					StartCoroutine (RagdolsFalse ());
 					deadAnimal[i].SetActive(true);
 				
 					

@@ -18,8 +18,7 @@ public class World : Play
 		Do("wait 0.2");
 		Assert.True(carcass.GetComponent<Rigidbody>().useGravity);
 		Assert.Equal(120, Get<StatusC>("Tiger").health);
-		Do("up EatButton");
-		Do("wait 1");
+		Do("up EatButton", "wait 1");
 		Assert.False(carcass);
 		Do("kill Crocodile", "move Tiger 10 0 20");
 		Assert.Null(Find("EatButton"));

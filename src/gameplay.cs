@@ -218,8 +218,9 @@ snake = 0;
 				
 				
 			if(deadAnimal[i].name == StatusC.RagdolName){
-				if(!deadAnimal[i].activeSelf)
+				if(!deadAnimal[i].activeSelf){
 					StartCoroutine (RagdolsFalse ());
+				}
 					deadAnimal[i].SetActive(true);
 				
 					

@@ -427,64 +427,64 @@ snake = 0;
 			TotalScore = PlayerPrefs.GetInt ("Totalscore");
 			totalScoreScene.text = TotalScore.ToString ();
 			if (Currentlevel == 1) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.8;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.8f;
 				// Image.fillAmount is clamped to 0..1, so the text never shows more than 100%.
 				float per = lvlimg.fillAmount*100;
 				lvltxt.text = per.ToString()+"%";
 			}
 			if (Currentlevel == 2) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.5;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.5f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 4) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.3;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.3f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 5) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.3;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.3f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 7) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.2;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.2f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 8) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 9) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 10) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 11) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 12) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 13) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 14) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.1;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.1f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 15) {
-				lvlimg.fillAmount = lvlimg.fillAmount + (float)0.05;
+				lvlimg.fillAmount = lvlimg.fillAmount + 0.05f;
 				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			// Cleared so a single kill is counted only once.
 			Isdead = false;
 		}
 		// j prevents success from starting again every frame while the bar stays full.
-		if (lvlimg.fillAmount >= (float)1) {
+		if (lvlimg.fillAmount >= 1f) {
 			print(lvlimg.fillAmount);
 			if(j == 0){
 			StartCoroutine ("successwait");

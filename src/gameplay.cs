@@ -422,15 +422,13 @@ snake = 0;
 		// Each kill gives 300 points and a level-dependent share of the bar. For example, level 2
 		// adds 0.5, so two kills fill it; level 15 adds 0.05, so twenty kills are needed.
 		if (Isdead) {
-			int xoxo = PlayerPrefs.GetInt ("Totalscore");
-			PlayerPrefs.SetInt ("Totalscore", (xoxo + 300));
+			PlayerPrefs.SetInt ("Totalscore", PlayerPrefs.GetInt ("Totalscore") + 300);
 			TotalScore = PlayerPrefs.GetInt ("Totalscore");
 			totalScoreScene.text = TotalScore.ToString ();
 			if (Currentlevel == 1) {
 				lvlimg.fillAmount = lvlimg.fillAmount + 0.8f;
 				// Image.fillAmount is clamped to 0..1, so the text never shows more than 100%.
-				float per = lvlimg.fillAmount*100;
-				lvltxt.text = per.ToString()+"%";
+				lvltxt.text = (lvlimg.fillAmount*100).ToString()+"%";
 			}
 			if (Currentlevel == 2) {
 				lvlimg.fillAmount = lvlimg.fillAmount + 0.5f;

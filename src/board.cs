@@ -22,7 +22,7 @@ public class board : MonoBehaviour {
 			if(stringToEdit == string.Empty){
 
 			}else{
-				Input.text=stringToEdit.ToString();
+				Input.text=stringToEdit;
 			}
 
 			i=1;
